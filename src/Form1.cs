@@ -101,6 +101,7 @@ namespace smask
 			// Windows フォーム デザイナ サポートに必要です。
 			//
 			InitializeComponent();
+			AutoScaleMode = AutoScaleMode.None;
 		}
 
 		/// <summary>
@@ -474,7 +475,6 @@ namespace smask
 			this.nudJ1.Name = "nudJ1";
 			this.nudJ1.Size = new System.Drawing.Size(48, 19);
 			this.nudJ1.TabIndex = 0;
-			this.nudJ1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.nudJ1.Value = new System.Decimal(new int[] {
 																30,
 																0,
@@ -1229,7 +1229,7 @@ namespace smask
 										maxPx = c;
 									}
 									num = "";
-									if(x > wh + 1)
+									if(x >= wh)
 									{
 										break;
 									}
@@ -1252,7 +1252,7 @@ namespace smask
 									maxPx = c;
 								}
 							}
-							if(y > wh+1)
+							if(y >= wh)
 							{
 								break;
 							}
