@@ -148,9 +148,12 @@ namespace smask.Tests
 		{
 			Run(form =>
 			{
-				foreach(ImageFormat format in new ImageFormat[] {ImageFormat.Bmp, ImageFormat.Jpeg, ImageFormat.Gif, ImageFormat.Tiff})
+				string[] extensions = {"bmp", "jpg", "gif", "tif"};
+				ImageFormat[] formats = {ImageFormat.Bmp, ImageFormat.Jpeg, ImageFormat.Gif, ImageFormat.Tiff};
+				for(int i = 0; i < formats.Length; i++)
 				{
-					string path = Path.Combine(dir, "mask." + (format == ImageFormat.Jpeg ? "jpg" : format == ImageFormat.Tiff ? "tif" : format.ToString().ToLower()));
+					ImageFormat format = formats[i];
+					string path = Path.Combine(dir, "mask." + extensions[i]);
 					Dialog(form, "menuItem3_Click", path, "Save");
 					using(Bitmap saved = new Bitmap(path))
 					{
