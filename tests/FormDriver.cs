@@ -17,6 +17,12 @@ namespace smask.Tests
 	{
 		const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
+		static FormDriver()
+		{
+			// Mono's file dialog falls back on the desktop folder when its last folder is gone: give it one that exists.
+			Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", System.IO.Path.GetTempPath());
+		}
+
 		public static void Run(Action<Form1> steps)
 		{
 			Exception error = null;
