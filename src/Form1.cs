@@ -1031,6 +1031,16 @@ namespace smask
 			chk設定有効.Checked = true;
 		}
 		/// <summary>
+		/// Reads a settings box as a number. A box that is empty or holds no number reads as 0,
+		/// which draws nothing for that part; the size buttons then leave the mask as it is.
+		/// </summary>
+		private int BoxValue(TextBox box)
+		{
+			int value;
+			int.TryParse(box.Text, out value);
+			return value;
+		}
+		/// <summary>
 		/// Redraws layer 1 only when chkUpdated, a hidden dirty flag, is set. Every settings
 		/// handler sets that flag, so switching tabs without changes costs nothing.
 		/// </summary>
@@ -1063,7 +1073,7 @@ namespace smask
 				}
 				else if(rdoHalf.Checked)
 				{
-					mask.halfApodizing(layer_state,Convert.ToInt32(txtAdsR1.Text),Convert.ToInt32(txtAdsT1.Text),Convert.ToInt32(txtAdsR2.Text),Convert.ToInt32(txtAdsT2.Text),Convert.ToInt32(txtAdsR3.Text),Convert.ToInt32(txtAdsT3.Text));
+					mask.halfApodizing(layer_state,BoxValue(txtAdsR1),BoxValue(txtAdsT1),BoxValue(txtAdsR2),BoxValue(txtAdsT2),BoxValue(txtAdsR3),BoxValue(txtAdsT3));
 				}
 				else if(rdoJ1.Checked)
 				{
@@ -1075,34 +1085,34 @@ namespace smask
 				}
 				// The text boxes hold diameters but cMask takes radii. Integer halving gives 128
 				// -> 64 and 127 -> 63.
-				mask.circleMasking(Convert.ToInt32(txt有効径.Text)/2);
-				mask.circleSubMasking(Convert.ToInt32(txt副鏡径.Text)/2);
+				mask.circleMasking(BoxValue(txt有効径)/2);
+				mask.circleSubMasking(BoxValue(txt副鏡径)/2);
 				if(rdo1arm.Checked)
 				{
-					mask.halfHArm(Convert.ToInt32(txtArmWidth.Text));
+					mask.halfHArm(BoxValue(txtArmWidth));
 				}
 				if(rdoL2arms.Checked)
 				{
-					mask.halfHArm(Convert.ToInt32(txtArmWidth.Text));
-					mask.halfVArm(Convert.ToInt32(txtArmWidth.Text));
+					mask.halfHArm(BoxValue(txtArmWidth));
+					mask.halfVArm(BoxValue(txtArmWidth));
 				}
 				// The three-arm layout is one upward vertical half arm plus the lower pair drawn
 				// by triArmUnder.
 				if(rdo3arms.Checked)
 				{
-					mask.halfVArm(Convert.ToInt32(txtArmWidth.Text));
-					mask.triArmUnder(Convert.ToInt32(txtArmWidth.Text));
+					mask.halfVArm(BoxValue(txtArmWidth));
+					mask.triArmUnder(BoxValue(txtArmWidth));
 				}
 				if(rdoCross.Checked)
 				{
-					mask.hArm(Convert.ToInt32(txtArmWidth.Text));
-					mask.vArm(Convert.ToInt32(txtArmWidth.Text));
+					mask.hArm(BoxValue(txtArmWidth));
+					mask.vArm(BoxValue(txtArmWidth));
 				}
 				// In this mode txtArmWidth is relabelled as the foil width and txtHakuLen gives
 				// the protrusion.
 				if(rdoHaku.Checked)
 				{
-					mask.triArmUnderHaku(Convert.ToInt32(txtArmWidth.Text),Convert.ToInt32(txtHakuLen.Text));
+					mask.triArmUnderHaku(BoxValue(txtArmWidth),BoxValue(txtHakuLen));
 				}
 			}
 			// Clearing the flag here means a later tab switch skips the redraw until a setting
@@ -1133,8 +1143,13 @@ namespace smask
 
 		private void button5_Click(object sender, System.EventArgs e)
 		{
+			int size = BoxValue(txtマスクサイズ);
+			if(size <= 0)
+			{
+				return;
+			}
 			chkUpdated.Checked = true;
-			mask.clearAll(Convert.ToInt32(txtマスクサイズ.Text));
+			mask.clearAll(size);
 			pictureBox1.Image = mask.bitmap;
 			// A bitmap smaller than the box is shown centred at full size, otherwise stretched.
 			// Setting the radio button also fires its handler, which applies the same SizeMode.
@@ -1216,11 +1231,11 @@ namespace smask
 							for(int i=0; i<line.Length; i++)
 							{
 								// A separator ends a field. Only digits are gathered into num, so
-								// any other character is dropped, and values above 255 are
-								// clamped.
+								// any other character is dropped, a field with no digits reads as
+								// 0, and values above 255 are clamped.
 								if(line[i] == '\t' || line[i] == ',')
 								{
-									c = Convert.ToInt32(num);
+									c = (num == "") ? 0 : Convert.ToInt32(num);
 									if(c < 0) c = 0;
 									if(c > 255) c = 255;
 									bmp.SetPixel(x,y,Color.FromArgb(c,c,c));
@@ -1303,6 +1318,7 @@ namespace smask
 						lblLoadingPersent.Text = (y*100/h).ToString() + "%";
 						System.Windows.Forms.Application.DoEvents();
 					}
+					tempBM.Dispose();
 				}
 				// The loaded bitmap replaces the mask bitmap. Aperture settings are switched off
 				// so they are not redrawn over it, and the size box shows the new width.
@@ -1436,8 +1452,13 @@ namespace smask
 		/// </summary>
 		private void button1_Click(object sender, System.EventArgs e)
 		{
+			int size = BoxValue(txtマスクサイズ);
+			if(size <= 0)
+			{
+				return;
+			}
 			chkUpdated.Checked = true;
-			mask.resize(Convert.ToInt32(txtマスクサイズ.Text));
+			mask.resize(size);
 			Repaint();
 			if(pictureBox1.Width > mask.bitmap.Width)
 			{

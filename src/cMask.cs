@@ -37,7 +37,7 @@ namespace smask
             // clearAll resets rr to n / 2, so circleMasking must run after it to set rr back to
             // 63.
             clearAll(n);
-            circleMasking(rr);
+            circleMasking(n / 2 - 1);
         }
 
         // Methods
@@ -288,11 +288,11 @@ namespace smask
                     {
                         // Only points at least rr - HakuLen from the centre are marked, so the
                         // arms show only in an outer ring HakuLen wide.
-                        if((x1 - rr) * (x1 - rr) + (y1 - rr) * (y1 - rr) >= (rr - HakuLen) * (rr - HakuLen))
+                        if((x1 - cx) * (x1 - cx) + (y1 - cx) * (y1 - cx) >= (rr - HakuLen) * (rr - HakuLen))
                         {
                             bmp.SetPixel(x1, y1, Color.BlueViolet);
                         }
-                        if((x2 - rr) * (x2 - rr) + (y2 - rr) * (y2 - rr) >= (rr - HakuLen) * (rr - HakuLen))
+                        if((x2 - cx) * (x2 - cx) + (y2 - cx) * (y2 - cx) >= (rr - HakuLen) * (rr - HakuLen))
                         {
                             bmp.SetPixel(x2, y2, Color.BlueViolet);
                         }

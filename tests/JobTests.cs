@@ -65,6 +65,9 @@ namespace smask.Tests
 				Assert.True(Grey(bmp, 40, 40) > 250);
 				Assert.Equal(0, Grey(bmp, 2, 2));
 				Assert.Same(bmp, Get<PictureBox>(form, "pictureBox1").Image);
+				Get<TextBox>(form, "txt有効径").Text = "";
+				Get<Button>(form, "buttOK").PerformClick();
+				Assert.True(Grey(Mask(form).bitmap, 2, 2) > 250);
 			});
 		}
 
@@ -81,6 +84,9 @@ namespace smask.Tests
 				Assert.Equal(64, bmp.Width);
 				Assert.Equal(255, Grey(bmp, 0, 0));
 				Assert.Equal(255, Grey(Mask(form).backbitmap, 0, 0));
+				Get<TextBox>(form, "txtマスクサイズ").Text = "";
+				Get<Button>(form, "button5").PerformClick();
+				Assert.Equal(64, Mask(form).bitmap.Width);
 				Get<TabControl>(form, "tabControl1").SelectedIndex = 2;
 				Assert.Equal(0, Grey(Mask(form).bitmap, 0, 0));
 				Assert.True(Grey(Mask(form).bitmap, 32, 32) > 250);
@@ -100,6 +106,9 @@ namespace smask.Tests
 				Assert.Equal(65, Mask(form).backbitmap.Height);
 				Assert.Equal(0, Grey(Mask(form).bitmap, 0, 0));
 				Assert.True(Grey(Mask(form).bitmap, 32, 32) > 250);
+				Get<TextBox>(form, "txtマスクサイズ").Text = "";
+				Get<Button>(form, "button1").PerformClick();
+				Assert.Equal(65, Mask(form).bitmap.Width);
 			});
 		}
 

@@ -86,6 +86,12 @@ namespace smask.Tests
 				bmp = Draw(form, "rdoNone");
 				Assert.True(Grey(bmp, 64, 30) > 250);
 				Assert.True(Grey(bmp, 30, 64) > 250);
+				// The foil arms (disabled in the window) show only in a ring of the aperture around the image centre.
+				cMask mask = Mask(form);
+				mask.circleMasking(40);
+				mask.triArmUnderHaku(3, 10);
+				Assert.NotEqual(Color.BlueViolet.ToArgb(), mask.bitmap.GetPixel(68, 66).ToArgb());
+				Assert.Equal(Color.BlueViolet.ToArgb(), mask.bitmap.GetPixel(124, 94).ToArgb());
 			});
 		}
 
@@ -141,6 +147,7 @@ namespace smask.Tests
 		[InlineData("longrow.csv", "1,2\n3,4,5,6\n", "1,2;3,4")]
 		[InlineData("manyrows.csv", "1,2\n3,4\n5,6\n7,8\n", "1,2;3,4")]
 		[InlineData("onecolumn.csv", "5\n6\n", "5")]
+		[InlineData("emptyfield.csv", "1,,2\n3,4,5\n6,7,8\n", "1,0,2;3,4,5;6,7,8")]
 		public void OpenScreenFile_ClampsMarksBinaryAndStopsAtTheGrid(string name, string content, string expected)
 		{
 			string path = Path.Combine(Path.GetTempPath(), "smask-" + Guid.NewGuid().ToString("N") + "-" + name);
