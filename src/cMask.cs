@@ -191,7 +191,6 @@ namespace smask
         public void vArm(int width)
         {
             int cx = bmp.Width / 2;
-            int cy = bmp.Height / 2;
             for (int i = 0; i < bmp.Height; i++)
             {
                 // The band covers width columns starting at cx - width/2; for an odd width the
@@ -206,7 +205,6 @@ namespace smask
         public void halfVArm(int width)
         {
             int cx = bmp.Width / 2;
-            int cy = bmp.Height / 2;
             // Only the top half of the rows is drawn, so the arm runs from the top edge down to
             // the centre.
             for (int i = 0; i < bmp.Height / 2; i++)
@@ -220,7 +218,6 @@ namespace smask
         
         public void hArm(int width)
         {
-            int cx = bmp.Width / 2;
             int cy = bmp.Height / 2;
             for (int i = cy - width/2; i < cy - width/2 + width; i++)
             {
@@ -233,7 +230,6 @@ namespace smask
 
         public void halfHArm(int width)
         {
-            int cx = bmp.Width / 2;
             int cy = bmp.Height / 2;
             for (int i = cy - width/2; i < cy - width/2 + width; i++)
             {
@@ -252,18 +248,18 @@ namespace smask
         /// <param name="SpWidth">整数型変数SpWidth</param>
         public void triArmUnder(int SpWidth)
         {
-            int cx = bmp.Width;
+            int n = bmp.Width;
             // Each row below the centre spreads two pixels further sideways, so the two lines form
             // a V opening downward, with slope 2.
-            for (int i = 0; i < (cx / 4); i++)
+            for (int i = 0; i < (n / 4); i++)
             {
                 for (int j = -SpWidth; j < SpWidth; j++)
                 {
                     // The bounds are checked for the point pair before the two pixels are drawn.
-                    if(cx / 2 + 2 * i + j > 0 && cx / 2 + 2 * i + j < cx && cx / 2 - 2 * i + j >= 0 && cx / 2 + 2 * i + j <= cx)
+                    if(n / 2 + 2 * i + j > 0 && n / 2 + 2 * i + j < n && n / 2 - 2 * i + j >= 0 && n / 2 + 2 * i + j <= n)
                     {
-                        bmp.SetPixel(cx / 2 + 2 * i + j, i + cx / 2, Color.Black);
-                        bmp.SetPixel(cx / 2 - 2 * i + j, i + cx / 2, Color.Black);
+                        bmp.SetPixel(n / 2 + 2 * i + j, i + n / 2, Color.Black);
+                        bmp.SetPixel(n / 2 - 2 * i + j, i + n / 2, Color.Black);
                     }
                 }
             }
@@ -345,10 +341,8 @@ namespace smask
         {
             // Coordinates i and j are measured from the image centre n/2, from -64 to 64 for 129
             // pixels.
-            int cx = rr / 2;
-            int cy = rr / 2;
             int n = bmp.Width;
-            double t = (double)rr;
+            double t = rr;
             int c;
             int d;
             for (int i = -n/2; i < n - n/2; i++)
@@ -362,7 +356,6 @@ namespace smask
                         c = bmp2.GetPixel(j + n/2, i + n/2).G;
                         if(c != 0)
                         {
-                            int r = bmp2.GetPixel(j + n/2, i + n/2).G;
                             // The profile falls from 254 at the centre to 0 at the edge; at half
                             // the radius it is 254·cos(π/4) ≈ 179.
                             d = (int)(254 * Math.Cos(Math.Sqrt(j * j + i * i) / t * Math.PI * 0.5));
@@ -383,10 +376,8 @@ namespace smask
         /// <param name="a">整数型変数a</param>
         public void halfJ1(int iLayerMode, int a)
         {
-            int cx = rr / 2;
-            int cy = rr / 2;
             int n = bmp.Width;
-            double t = (double)rr;
+            double t = rr;
             int c;
             int d;
             for (int i = -n/2; i < n - n/2; i++)
@@ -398,7 +389,6 @@ namespace smask
                         c = bmp2.GetPixel(j + n/2, i + n/2).G;
                         if(c != 0)
                         {
-                            int r = bmp2.GetPixel(j + n/2, i + n/2).G;
                             double tmp;
                             // The centre pixel is handled on its own because J1(x)/x tends to 1/2
                             // as x goes to 0, which would make the quotient 0/0.
@@ -438,10 +428,8 @@ namespace smask
         /// <param name="t3">整数型変数t3</param>        
         public void halfApodizing(int iLayerMode, int r1, int t1, int r2, int t2, int r3, int t3)
         {
-            int cx = rr / 2;
-            int cy = rr / 2;
             int n = bmp.Width;
-            double t = (double)rr;
+            double t = rr;
             int c;
             int d = 0;
             for (int i = -n/2; i < n - n/2; i++)
@@ -453,7 +441,6 @@ namespace smask
                         c = bmp2.GetPixel(j + n/2, i + n/2).G;
                         if(c != 0)
                         {
-                            int r = bmp2.GetPixel(j + n/2, i + n/2).G;
                             // Zones are tested from the outside in, so r3 should be the largest
                             // percentage; with rr = 63 and r3 = 80 the outer zone starts beyond 50
                             // pixels.
