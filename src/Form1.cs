@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
-using System.IO.Ports;
 
 namespace smask
 {
@@ -1313,7 +1312,7 @@ namespace smask
 					{
 						for(int x=0; x<w; x++)
 						{
-							bmp.SetPixel(x,y,Color.FromArgb((int)tempBM.GetPixel(x,y).G,(int)tempBM.GetPixel(x,y).G,(int)tempBM.GetPixel(x,y).G));
+							bmp.SetPixel(x,y,Color.FromArgb(tempBM.GetPixel(x,y).G,tempBM.GetPixel(x,y).G,tempBM.GetPixel(x,y).G));
 						}
 						lblLoadingPersent.Text = (y*100/h).ToString() + "%";
 						System.Windows.Forms.Application.DoEvents();
